@@ -14,7 +14,7 @@ public class Raycast : MonoBehaviour
     {
         Ray kartka = new Ray(this.transform.position, this.transform.forward);
         RaycastHit rch;
-        // Range is 5 units. When nothing is hit, widze_karte keeps its last value.
+        // Range is 5 units. When nothing is hit, no note is in view.
         if (Physics.Raycast(kartka, out rch, 5.0f))
         {
             if (rch.collider.tag == "kartka")
@@ -38,6 +38,7 @@ public class Raycast : MonoBehaviour
             }
 
         }
+        else widze_karte = false;
     }
 
     void OnGUI()

@@ -42,10 +42,8 @@ public static class Program
         kartka.tag = "kartka";
         kartka.AddComponent<Collider>();
         kartka.AddComponent<Kartka>().tekstura = new Texture { width = 256, height = 256 };
-        Wyzwalacz<Gabinet_Muzyka>("gabinet", 14).radio = new GameObject("radio");
-        GameObject.Find("radio").AddComponent<AudioSource>();
-        Wyzwalacz<Pianino>("sala", 16).pianino = new GameObject("pianino");
-        GameObject.Find("pianino").AddComponent<AudioSource>();
+        Wyzwalacz<Gabinet_Muzyka>("gabinet", 14).radio = new GameObject("radio").AddComponent<AudioSource>().gameObject;
+        Wyzwalacz<Pianino>("sala", 16).pianino = new GameObject("pianino").AddComponent<AudioSource>().gameObject;
         Wyzwalacz<Dzwiek_Zagraj>("dzwiek", 18).gameObject.AddComponent<AudioSource>();
         new GameObject("lampa").AddComponent<Light>().gameObject.AddComponent<Swiatla_Migotanie>();
     }

@@ -46,17 +46,17 @@ public class Drzwi_Koniec : MonoBehaviour
                 kamera_koniec.enabled = true;
                 GUI.Label(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 20, 300, 40), "Gratulacje! Udalo Ci sie uciec.");
                 GUI.Label(new Rect(Screen.width / 2 - 150, Screen.height / 2 + 20, 300, 40), "(nacisnij dowolny przycisk aby wyjsc)");
-
-                if (Input.anyKey)
-                {
-                    Application.Quit();
-                }
             }
 
         }
     }
     void Update()
     {
+        // A key pressed after the win quits; one still held from typing the password does not.
+        if (wygrana && Input.anyKeyDown)
+        {
+            Application.Quit();
+        }
         // Holding the right mouse button cancels the prompt.
         if (Input.GetMouseButton(1))
         {

@@ -48,13 +48,13 @@ public class Gra
         Klatki(1, KeyCode.S);
         Klatki(1, KeyCode.F);
         Input.inputString = "\b\b\b\b\bitynu";
-        var wygrana = Klatki(1);
+        var wygrana = Klatki(1, KeyCode.F);
         Assert.Contains("label: Gratulacje! Udalo Ci sie uciec.", wygrana);
         Assert.DoesNotContain("quit", wygrana);
         Assert.False(Z<FirstPersonController>("Gracz").enabled);
         Assert.False(Z<Camera>("FirstPersonCharacter").enabled);
         Assert.True(Z<Camera>("kamera_koniec").enabled);
-        Assert.Contains("quit", Klatki(1, KeyCode.F));
+        Assert.Contains("quit", Klatki(1, KeyCode.D));
     }
 
     [Fact]

@@ -20,17 +20,12 @@ public class Raycast : MonoBehaviour
             if (rch.collider.tag == "kartka")
             {
                 widze_karte = true;
-                // The note opens on F press and closes on F release, so it stays visible only
-                // while F is held and the player keeps looking at it.
+                // The note opens on F press and closes on F release, wherever the player looks, so it
+                // stays visible only while F is held and the player keeps looking at it.
                 if (Input.GetKeyDown(KeyCode.F))
                 {
                     Kartka.pokaz_kartke = true;
                 }
-                if (Input.GetKeyUp(KeyCode.F))
-                {
-                    Kartka.pokaz_kartke = false;
-                }
-
             }
             else
             {
@@ -39,6 +34,10 @@ public class Raycast : MonoBehaviour
 
         }
         else widze_karte = false;
+        if (Input.GetKeyUp(KeyCode.F))
+        {
+            Kartka.pokaz_kartke = false;
+        }
     }
 
     void OnGUI()

@@ -120,7 +120,7 @@ namespace UnityEngine
         internal static HashSet<KeyCode> now = new(), before = new();
         public static string inputString = "";
         public static bool anyKey => now.Count > 0;
-        public static bool anyKeyDown => now.Except(before).Any();
+        public static bool anyKeyDown => now.Any(GetKeyDown);
         public static bool GetKey(KeyCode key) => now.Contains(key);
         public static bool GetKeyDown(KeyCode key) => now.Contains(key) && !before.Contains(key);
         public static bool GetKeyUp(KeyCode key) => !now.Contains(key) && before.Contains(key);

@@ -119,7 +119,6 @@ namespace UnityEngine
     {
         internal static HashSet<KeyCode> now = new(), before = new();
         public static string inputString = "";
-        public static bool anyKey => now.Count > 0;
         public static bool anyKeyDown => now.Any(GetKeyDown);
         public static bool GetKey(KeyCode key) => now.Contains(key);
         public static bool GetKeyDown(KeyCode key) => now.Contains(key) && !before.Contains(key);
